@@ -1,0 +1,7 @@
+namespace librets {
+/// <summary>
+/// This class declares no members of its own here.
+/// </summary>
+public class librets {
+}
+}
