@@ -1,0 +1,9 @@
+namespace ralmeVio.CMS.Data.Entities
+{
+    public enum ListingStatus
+    {
+        Active,
+        Closed,
+        UnderContract
+    }
+}

@@ -1,0 +1,12 @@
+namespace ralmeVio.Data
+{
+    public enum ContactActivityType
+    {
+        Unknown,
+        Call,
+        Email,
+        Meeting,
+        Showing,
+        Note
+    }
+}

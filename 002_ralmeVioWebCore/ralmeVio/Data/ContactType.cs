@@ -1,0 +1,12 @@
+namespace ralmeVio.Data
+{
+    public enum ContactType
+    {
+        Unknown,
+        Buyer,
+        Seller,
+        Renter,
+        Landlord,
+        Investor
+    }
+}

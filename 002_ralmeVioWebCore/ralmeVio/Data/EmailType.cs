@@ -1,0 +1,10 @@
+namespace ralmeVio.Data
+{
+    public enum EmailType
+    {
+        NotKnown,
+        Personal,
+        Work,
+        Other
+    }
+}
