@@ -91,6 +91,7 @@ struct GetObjectQuery : Object {
 struct MetadataElement : Object {
     int type = 0;  // MetadataElement.MetadataType on the C# side
     std::map<std::string, std::string> attributes;
+    std::string level;  // the ids of the elements above it, e.g. "Property:RES"; "" at the top
     explicit MetadataElement(int kind) : type(kind) {}
 };
 
