@@ -1,15 +1,17 @@
 /*
  * A read-only view of a native list of strings (the fields of a DmqlQuery, the attribute names
  * of a metadata element, the columns of a search result set), in the style of the Metadata*List
- * collections: Count, the indexer and a typed enumerator that stops once the size changes.
+ * collections: Count, the indexer and a typed enumerator that stops once the size changes (also
+ * as IEnumerable<string>, for LINQ).
  */
 using System;
 using System.Runtime.InteropServices;
 using System.Collections;
+using System.Collections.Generic;
 
 namespace librets
 {
-    public class StringVector : IDisposable, IEnumerable {
+    public class StringVector : IDisposable, IEnumerable<string> {
         private HandleRef swigCPtr;
         protected bool swigCMemOwn;
 
@@ -58,6 +60,10 @@ namespace librets
             return new StringVectorEnumerator(this);
         }
 
+        IEnumerator<string> IEnumerable<string>.GetEnumerator() {
+            return new StringVectorEnumerator(this);
+        }
+
         public StringVectorEnumerator GetEnumerator() {
             return new StringVectorEnumerator(this);
         }
@@ -65,7 +71,7 @@ namespace librets
         /// <summary>
         /// Takes the size when created and stops once the live size differs.
         /// </summary>
-        public sealed class StringVectorEnumerator : IEnumerator
+        public sealed class StringVectorEnumerator : IEnumerator<string>
         {
             private StringVector collectionRef;
             private int currentIndex;
@@ -122,6 +128,10 @@ namespace librets
                 if (collectionRef.Count != currentSize) {
                     throw new InvalidOperationException("Collection modified.");
                 }
+            }
+
+            public void Dispose()
+            {
             }
         }
 
