@@ -1258,11 +1258,11 @@ namespace ralmeVio.Web.Core
             {
                 if (newQueryStringValue.Trim() != "")
                 {
-                    // With no existing parameters the pair is added with a leading "?", while a
-                    // non-empty string gets "&". Callers already put "?" before the result.
+                    // With no existing parameters the pair is added alone, while a non-empty
+                    // string gets "&". Callers put "?" before the result.
                     if (httpRequest.QueryString.Count == 0)
                     {
-                        currentQueryString += "?" + queryStringKey + "=" + newQueryStringValue;
+                        currentQueryString += queryStringKey + "=" + newQueryStringValue;
                     }
                     else
                     {
