@@ -1,6 +1,4 @@
 using System;
-using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Text;
 using librets;
 using Xunit;
@@ -9,13 +7,10 @@ using Xunit;
 // so the rules are tested through MetadataTableList.
 public class MetadataListTests
 {
-    static readonly FieldInfo Handle =
-        typeof(MetadataElement).GetField("swigCPtr", BindingFlags.NonPublic | BindingFlags.Instance);
-
     // Elements are not owned by the lists: the wrappers stay alive as fields while a test runs.
     readonly MetadataTable[] tables = { new MetadataTable(), new MetadataTable(), new MetadataTable(), new MetadataTable(), new MetadataTable() };
 
-    static IntPtr Ptr(MetadataElement e) => e == null ? IntPtr.Zero : ((HandleRef)Handle.GetValue(e)).Handle;
+    static IntPtr Ptr(MetadataElement e) => MetadataElement.getCPtr(e).Handle;
 
     // The items as letters: a, b, c are Abc()'s, x and y Others()', '-' is null.
     string Letters(Array items)
