@@ -203,7 +203,7 @@ namespace ralmeVio.Web.Core {
             }
 
             Byte[] emailMessageContent = client.DownloadData(emailTemplateUrl);
-            string emailMessageContentStr = Encoding.ASCII.GetString(emailMessageContent);
+            string emailMessageContentStr = Encoding.UTF8.GetString(emailMessageContent);
 
             if (!string.IsNullOrEmpty(message)) {
                 emailMessageContentStr = emailMessageContentStr.Replace("<!--MESSAGE-->", message);
