@@ -76,7 +76,7 @@ namespace ralmeVio.Web.Core.Tests
         [Theory]
         [InlineData(Site1, "homes", "Default.aspx?SiteId=1&PageId=2")]
         [InlineData(Site1, "Homes", "Default.aspx?SiteId=1&PageId=0")]
-        [InlineData("http://127.0.0.2/Default.aspx?SiteId=2", "start", "Default.aspx?SiteId=2&PageId=20")]
+        [InlineData("http://127.0.0.2/Default.aspx?SiteId=2", "missing", "Default.aspx?SiteId=2&PageId=20")]
         public void GetPageByAliasMatchesExactlyOrFallsBackToTheDefaultPage(string url, string alias, string expected)
         {
             Assert.Equal(expected, host.Get(url, a => RewriteUrlHelper.GetPageByAlias(a, false), alias));
