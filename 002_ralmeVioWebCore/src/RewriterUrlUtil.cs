@@ -308,13 +308,12 @@ namespace ralmeVio.Web.Core
             else
             {
                 retVal = HttpContext.Current.Request.ApplicationPath + "/" + RewriteUrlHelper.RunningPage + "?";
-                // Page extensions are removed before alias lookup. ".htm" is removed before
-                // ".html", so "x.html" becomes "xl". A dot that follows a slash is folded into the
-                // previous segment.
+                // Page extensions are removed before alias lookup. A dot that follows a slash is
+                // folded into the previous segment.
                 url = url.Replace("/.", ".");
                 url = url.Replace(".aspx", "");
-                url = url.Replace(".htm", "");
                 url = url.Replace(".html", "");
+                url = url.Replace(".htm", "");
             }
 
             var boolPage = false;
@@ -990,7 +989,7 @@ namespace ralmeVio.Web.Core
             {
                 if (qsKey.Equals(ruleItem.Key, StringComparison.CurrentCultureIgnoreCase))
                 {
-                    if (Regex.IsMatch(qsValue, ruleItem.Values(siteId), RegexOptions.IgnoreCase))
+                    if (Regex.IsMatch(qsValue, ruleItem.ToSeoValues(siteId), RegexOptions.IgnoreCase))
                     {
                         // Dictionary keys are lower-case, so lookups use the lower-cased value. A
                         // later matching rule of the same key may overwrite the result.
