@@ -17,7 +17,6 @@
 // SQL that cannot be read sets an ApplicationException pending naming the fault and its position;
 // the compiler then keeps its previous queries.
 #include <cctype>
-#include <climits>
 #include <cstdlib>
 
 #include "librets_stub.h"
