@@ -1,5 +1,6 @@
-// The tests fill metadata elements through MetadataElement_SetAttribute.
+// The list tests tell elements apart by their native pointers (getCPtr).
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("librets.Tests")]
+
 
 namespace librets {
 
@@ -844,12 +845,6 @@ internal partial class libretsPINVOKE {
   [DllImport(DllName, EntryPoint="MetadataLookupType_GetShortValue")]
   public static extern string MetadataLookupType_GetShortValue(HandleRef self);
 
-  /// <summary>
-  /// Not called by the binding: nothing in it reads metadata from a server, so tests fill
-  /// elements through this.
-  /// </summary>
-  [DllImport(DllName, EntryPoint="MetadataElement_SetAttribute")]
-  internal static extern void MetadataElement_SetAttribute(HandleRef self, string attributeName, string value);
 }
 
 }

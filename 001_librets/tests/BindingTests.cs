@@ -6,11 +6,6 @@ using Xunit;
 // L1, L2, L4, L5, L6, L7, L9 through the binding's classes over the native stand-in in
 // stubs/librets, then the rules they rest on.
 public class BindingTests {
-  // Nothing in the binding reads metadata from a server: the tests fill elements natively.
-  static void Set(MetadataElement element, string name, string value) {
-    libretsPINVOKE.MetadataElement_SetAttribute(MetadataElement.getCPtr(element), name, value);
-  }
-
   [Fact]
   public void CapabilityUrlsAreResolvedAgainstTheLoginUrl() {
     using (var urls = new CapabilityUrls("http://rets.example.com:6103/rets/login")) {
@@ -154,48 +149,30 @@ public class BindingTests {
     }
   }
 
+  // Nothing in the binding fills metadata elements: a new one is of its own kind and reads empty,
+  // and a getter given a default hands it back.
   [Theory]
-  [InlineData(typeof(MetadataSystem), MetadataElement.MetadataType.SYSTEM, "SystemID")]
-  [InlineData(typeof(MetadataResource), MetadataElement.MetadataType.RESOURCE, "ResourceID")]
-  [InlineData(typeof(MetadataClass), MetadataElement.MetadataType.CLASS, "ClassName")]
-  [InlineData(typeof(MetadataTable), MetadataElement.MetadataType.TABLE, "SystemName")]
-  [InlineData(typeof(MetadataObject), MetadataElement.MetadataType.OBJECT, "ObjectType")]
-  [InlineData(typeof(MetadataSearchHelp), MetadataElement.MetadataType.SEARCH_HELP, "SearchHelpID")]
-  [InlineData(typeof(MetadataLookup), MetadataElement.MetadataType.LOOKUP, "LookupName")]
-  [InlineData(typeof(MetadataLookupType), MetadataElement.MetadataType.LOOKUP_TYPE, "Value")]
-  public void ElementHasItsKindAndIsNamedByItsIdAttribute(Type type, MetadataElement.MetadataType kind, string idAttribute) {
+  [InlineData(typeof(MetadataSystem), MetadataElement.MetadataType.SYSTEM)]
+  [InlineData(typeof(MetadataResource), MetadataElement.MetadataType.RESOURCE)]
+  [InlineData(typeof(MetadataClass), MetadataElement.MetadataType.CLASS)]
+  [InlineData(typeof(MetadataTable), MetadataElement.MetadataType.TABLE)]
+  [InlineData(typeof(MetadataObject), MetadataElement.MetadataType.OBJECT)]
+  [InlineData(typeof(MetadataSearchHelp), MetadataElement.MetadataType.SEARCH_HELP)]
+  [InlineData(typeof(MetadataLookup), MetadataElement.MetadataType.LOOKUP)]
+  [InlineData(typeof(MetadataLookupType), MetadataElement.MetadataType.LOOKUP_TYPE)]
+  public void NewElementHasItsKindAndReadsEmptyOrTheDefault(Type type, MetadataElement.MetadataType kind) {
     using (var element = (MetadataElement)Activator.CreateInstance(type)) {
       Assert.Equal(kind, element.GetMetadataType());
       Assert.Equal("", element.GetId());
-      Set(element, idAttribute, "RES");
-      Assert.Equal("RES", element.GetId());
       Assert.Equal("", element.GetLevel());
-      Assert.Equal("RES", element.GetPath());
-    }
-  }
-
-  [Fact]
-  public void AttributesReadTypedAndAbsentOnesGiveEmptyOrTheDefault() {
-    using (var table = new MetadataClass()) {
-      Set(table, "Description", "Residential");
-      Set(table, "TableVersion", "12");
-      Set(table, "HasKeyIndex", "Y");
-      Set(table, "Deleted", "0");
-
-      Assert.Equal(new[] { "Deleted", "Description", "HasKeyIndex", "TableVersion" }, table.GetAttributeNames().ToArray());
-      Assert.Equal("Residential", table.GetDescription());
-      Assert.Equal("Residential", table.GetStringAttribute("Description", "x"));
-      Assert.Equal(12, table.GetIntAttribute("TableVersion"));
-      Assert.Equal(7, table.GetIntAttribute("Description", 7));
-      Assert.True(table.GetBoolAttribute("HasKeyIndex"));
-      Assert.False(table.GetBoolAttribute("Deleted", true));
-
-      Assert.Equal("", table.GetStringAttribute("Absent"));
-      Assert.Equal(0, table.GetIntAttribute("Absent"));
-      Assert.False(table.GetBoolAttribute("Absent"));
-      Assert.Equal("x", table.GetStringAttribute("Absent", "x"));
-      Assert.Equal(7, table.GetIntAttribute("Absent", 7));
-      Assert.True(table.GetBoolAttribute("Absent", true));
+      Assert.Equal("", element.GetPath());
+      Assert.Empty(element.GetAttributeNames());
+      Assert.Equal("", element.GetStringAttribute("Description"));
+      Assert.Equal(0, element.GetIntAttribute("Version"));
+      Assert.False(element.GetBoolAttribute("Deleted"));
+      Assert.Equal("x", element.GetStringAttribute("Description", "x"));
+      Assert.Equal(7, element.GetIntAttribute("Version", 7));
+      Assert.True(element.GetBoolAttribute("Deleted", true));
     }
   }
 

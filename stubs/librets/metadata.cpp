@@ -110,12 +110,6 @@ LIBRETS_API unsigned int MetadataElement_GetBoolAttribute__SWIG_1(MetadataElemen
     return BoolAttribute(element, name, false);
 }
 
-// Nothing in the binding reads metadata from a server; the tests fill elements through this.
-LIBRETS_API void MetadataElement_SetAttribute(MetadataElement *element, const char *name, const char *value) {
-    if (Element(element) && !IsNull(name, "attributeName") && !IsNull(value, "value"))
-        element->attributes[name] = value;
-}
-
 // new_, delete_, the upcast to MetadataElement (the same object), GetMetadataType and GetId of
 // each element class.
 #define ELEMENT(Class, Kind)                                                               \
