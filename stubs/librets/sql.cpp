@@ -19,7 +19,7 @@
 #include <cctype>
 #include <cstdlib>
 
-#include "librets_stub.h"
+#include "stub_util.h"
 
 namespace stub {
 namespace {
@@ -397,9 +397,7 @@ SqlMetadata *HeldMetadata(Holder *holder) {
 }
 
 SqlToDmqlCompiler *HeldCompiler(Holder *holder) {
-    if (IsNull(holder, "SqlToDmqlCompilerPtr") || IsNull(holder->object, "SqlToDmqlCompiler"))
-        return nullptr;
-    return static_cast<SqlToDmqlCompiler *>(holder->object);
+    return Held<SqlToDmqlCompiler>(holder, "SqlToDmqlCompilerPtr");
 }
 
 Holder *Share(Holder *holder, Holder SqlToDmqlCompiler::*query) {
@@ -444,15 +442,7 @@ LIBRETS_API unsigned SqlMetadata_IsLookupColumn(SqlMetadata *self, const char *t
     return self->IsLookupColumn(tableName, columnName);
 }
 
-LIBRETS_API void *new_SqlMetadataPtr__SWIG_0() { return new Holder; }
-LIBRETS_API void *new_SqlMetadataPtr__SWIG_1(SqlMetadata *t) { return new Holder(t); }
-LIBRETS_API void delete_SqlMetadataPtr(Holder *self) { delete self; }
-
-LIBRETS_API void *SqlMetadataPtr___deref__(Holder *self) { return HeldMetadata(self); }
-
-LIBRETS_API void SqlMetadataPtr_reset(Holder *self, SqlMetadata *t) {
-    if (!IsNull(self, "SqlMetadataPtr")) self->Reset(t);
-}
+HOLDER(SqlMetadata, Ptr)
 
 LIBRETS_API unsigned SqlMetadataPtr_IsLookupColumn(Holder *self, const char *tableName, const char *columnName) {
     SqlMetadata *metadata = HeldMetadata(self);
@@ -469,17 +459,7 @@ LIBRETS_API void *new_SqlToDmqlCompiler(Holder *metadataPtr) {
 
 LIBRETS_API void delete_SqlToDmqlCompiler(SqlToDmqlCompiler *self) { Release(self); }
 
-LIBRETS_API void *new_SqlToDmqlCompilerPtr__SWIG_0() { return new Holder; }
-LIBRETS_API void *new_SqlToDmqlCompilerPtr__SWIG_1(SqlToDmqlCompiler *t) { return new Holder(t); }
-LIBRETS_API void delete_SqlToDmqlCompilerPtr(Holder *self) { delete self; }
-
-LIBRETS_API void *SqlToDmqlCompilerPtr___deref__(Holder *self) {
-    return IsNull(self, "SqlToDmqlCompilerPtr") ? nullptr : self->object;
-}
-
-LIBRETS_API void SqlToDmqlCompilerPtr_reset(Holder *self, SqlToDmqlCompiler *t) {
-    if (!IsNull(self, "SqlToDmqlCompilerPtr")) self->Reset(t);
-}
+HOLDER(SqlToDmqlCompiler, Ptr)
 
 LIBRETS_API int SqlToDmqlCompilerPtr_sqlToDmql(Holder *self, const char *sql) {
     SqlToDmqlCompiler *compiler = HeldCompiler(self);
