@@ -1144,15 +1144,13 @@ namespace ralmeVio.Web.Core
             string newquerystring = string.Empty;
             bool found = false;
 
-            // Pairs whose value is empty are dropped before parsing, so "a=&b=2" keeps only "b=2".
-            // A pair with no "=" makes the filter index past its single part and throw, so every
-            // query string passed here must hold "key=value" pairs.
-            foreach (var s in querystring.Split(new[] { "&" }, StringSplitOptions.RemoveEmptyEntries).Where(s => s.Split('=')[1] != ""))
+            // Pairs whose value is empty are dropped before parsing, so "a=&b=2" keeps only "b=2";
+            // so are pairs with no "=".
+            foreach (var s in querystring.Split(new[] { "&" }, StringSplitOptions.RemoveEmptyEntries).Where(s => s.Contains("=") && s.Split('=')[1] != ""))
             {
-                // The split drops empty pieces, so a value that itself holds "=" is cut at the
-                // first sign and only its first piece is kept in parts[1]; the Join below puts the
-                // pieces back together with "=".
-                string[] parts = s.Split(new[] { "=" }, StringSplitOptions.RemoveEmptyEntries);
+                // The pair is split at its first "=" only, so a value that itself holds "=" stays
+                // whole in parts[1].
+                string[] parts = s.Split(new[] { '=' }, 2);
                 // Keys are matched without regard to case, so "pageid" and "PageId" count as the
                 // same key.
                 if (parts[0].Equals(queryStringKey, StringComparison.OrdinalIgnoreCase))
@@ -1197,11 +1195,11 @@ namespace ralmeVio.Web.Core
                     : urlAddress.Substring(urlAddress.IndexOf('?') + 1);
             string result = string.Empty;
 
-            // The same filter runs here as in UpdateQueryString: pairs with empty values are
-            // ignored, and a pair with no "=" throws.
-            foreach (var s in querystring.Split(new[] { "&" }, StringSplitOptions.RemoveEmptyEntries).Where(s => s.Split('=')[1] != ""))
+            // The same filter runs here as in UpdateQueryString: pairs with empty values or no
+            // "=" are ignored.
+            foreach (var s in querystring.Split(new[] { "&" }, StringSplitOptions.RemoveEmptyEntries).Where(s => s.Contains("=") && s.Split('=')[1] != ""))
             {
-                string[] parts = s.Split(new[] { "=" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] parts = s.Split(new[] { '=' }, 2);
                 // The first matching key wins, compared without regard to case. When the key is
                 // missing the result is the empty string.
                 if (parts[0].Equals(queryStringKey, StringComparison.OrdinalIgnoreCase))
@@ -1239,19 +1237,18 @@ namespace ralmeVio.Web.Core
                 string newReplaceQueryStringValue = queryStringKey + "=" + newQueryStringValue;
                 if (newQueryStringValue.Trim() == "")
                 {
-                    // The old pair is used as a regex pattern, so any metacharacters in it are
-                    // read as pattern syntax. The first replace removes the pair where it follows
-                    // another one.
-                    currentQueryString = Regex.Replace(currentQueryString, "&" + oldQueryStringValue, "", RegexOptions.IgnoreCase);
+                    // The old pair is matched as literal text and only as a whole pair. The
+                    // first replace removes the pair where it follows another one.
+                    currentQueryString = Regex.Replace(currentQueryString, "&" + Regex.Escape(oldQueryStringValue) + "(?![^&])", "", RegexOptions.IgnoreCase);
                     // These two patterns handle a pair that starts the string.
-                    currentQueryString = Regex.Replace(currentQueryString, "?" + oldQueryStringValue + "&", "?", RegexOptions.IgnoreCase);
-                    currentQueryString = Regex.Replace(currentQueryString, "?" + oldQueryStringValue, "", RegexOptions.IgnoreCase);
+                    currentQueryString = Regex.Replace(currentQueryString, "^" + Regex.Escape(oldQueryStringValue) + "&", "", RegexOptions.IgnoreCase);
+                    currentQueryString = Regex.Replace(currentQueryString, "^" + Regex.Escape(oldQueryStringValue) + "$", "", RegexOptions.IgnoreCase);
                 }
                 else
                 {
-                    // Every case-insensitive occurrence of "key=oldvalue" is replaced, including
-                    // any that is only part of a longer pair.
-                    currentQueryString = Regex.Replace(currentQueryString, oldQueryStringValue, newReplaceQueryStringValue, RegexOptions.IgnoreCase);
+                    // Every case-insensitive whole pair "key=oldvalue" is replaced, never a part
+                    // of a longer pair.
+                    currentQueryString = Regex.Replace(currentQueryString, "(?<![^&])" + Regex.Escape(oldQueryStringValue) + "(?![^&])", newReplaceQueryStringValue, RegexOptions.IgnoreCase);
                 }
             }
             else

@@ -19,12 +19,13 @@ namespace ralmeVio.Web.Core.Tests
         }
 
         [Theory]
-        [InlineData("1", "5001", "http://12-main-street.example/")]
-        [InlineData("1", "42", "Default.aspx?SiteId=1&PageId=7&Page=24&SearchType=Website&SEOAddress=Cozy Home--12-Main-St-4&OrderBy=Price")]
-        [InlineData("2", "5001", "Default.aspx?SiteId=2&PageId=21&Page=24&SearchType=Website&OrderBy=Price")]
-        public void DetailsHrefIsThePropertyWebsiteOrTheDetailsPage(string siteId, string listingId, string expected)
+        [InlineData("SiteId=1&PageId=3", "5001", "http://12-main-street.example/")]
+        [InlineData("SiteId=1&PageId=3", "42", "Default.aspx?SiteId=1&PageId=7&Page=24&SearchType=Website&SEOAddress=Cozy Home--12-Main-St-4&OrderBy=Price")]
+        [InlineData("SiteId=2&PageId=3", "5001", "Default.aspx?SiteId=2&PageId=21&Page=24&SearchType=Website&OrderBy=Price")]
+        [InlineData("SiteId=2&PageId=3&print", "5001", "Default.aspx?SiteId=2&PageId=21&Page=24&SearchType=Website&OrderBy=Price")]
+        public void DetailsHrefIsThePropertyWebsiteOrTheDetailsPage(string query, string listingId, string expected)
         {
-            Assert.Equal(expected, host.Get("http://127.0.0.1:8080/Default.aspx?SiteId=" + siteId + "&PageId=3", DetailsHref, listingId));
+            Assert.Equal(expected, host.Get("http://127.0.0.1:8080/Default.aspx?" + query, DetailsHref, listingId));
         }
 
         [Theory]

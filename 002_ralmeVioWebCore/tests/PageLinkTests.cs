@@ -23,6 +23,7 @@ namespace ralmeVio.Web.Core.Tests
 
         [Theory]
         [InlineData(Site1 + "&x=2", "Default.aspx?SiteId=1&PageId=7&x=2")]
+        [InlineData(Site1 + "&ListPageId=1", "Default.aspx?SiteId=1&PageId=7&ListPageId=1")]
         [InlineData("http://127.0.0.1:8080/Default.aspx?SiteId=1", "Default.aspx?SiteId=1&PageId=7")]
         [InlineData("http://127.0.0.1:8080/Default.aspx", "Default.aspx?PageId=0")]
         public void KeepUrlSetsThePageIdInTheRequestQuery(string url, string expected)

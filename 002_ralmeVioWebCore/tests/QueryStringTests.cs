@@ -26,6 +26,8 @@ namespace ralmeVio.Web.Core.Tests
         [InlineData("Default.aspx", "a", "1", "Default.aspx?a=1")]
         [InlineData("x?a=&b=2", "c", "3", "x?b=2&c=3")]
         [InlineData("x?a=b=c", "d", "1", "x?a=b=c&d=1")]
+        [InlineData("x?a=b=c&t=YWJj==", "a", "1", "x?a=1&t=YWJj==")]
+        [InlineData("x?print&a=1", "b", "2", "x?a=1&b=2")]
         public void UpdateQueryStringAddsReplacesAndRemoves(string url, string key, string value, string expected)
         {
             Assert.Equal(expected, RewriteUrlHelper.UpdateQueryString(url, key, value));
@@ -35,17 +37,11 @@ namespace ralmeVio.Web.Core.Tests
         [InlineData("x?PageId=7&a=1", "pageid", "7")]
         [InlineData("x?a=&a=2", "a", "2")]
         [InlineData("x?a=1", "b", "")]
+        [InlineData("x?print&t=YWJj==", "t", "YWJj==")]
         [InlineData("x", "a", "")]
         public void GetQueryStringFindsTheFirstNonEmptyValue(string url, string key, string expected)
         {
             Assert.Equal(expected, RewriteUrlHelper.GetQueryString(url, key));
-        }
-
-        [Fact]
-        public void PairsWithoutEqualsSignThrow()
-        {
-            Assert.Throws<IndexOutOfRangeException>(() => RewriteUrlHelper.UpdateQueryString("x?a", "b", "1"));
-            Assert.Throws<IndexOutOfRangeException>(() => RewriteUrlHelper.GetQueryString("x?a", "a"));
         }
 
         [Theory]
