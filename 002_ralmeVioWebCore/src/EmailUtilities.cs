@@ -151,7 +151,7 @@ namespace ralmeVio.Web.Core {
 
             if (AttachedFiles != null) {
                 foreach (AttachedFile private_AttachedFile in AttachedFiles) {
-                    Attachment mMailAttachment = new Attachment(new MemoryStream(private_AttachedFile.BinaryContent), private_AttachedFile.FileName, private_AttachedFile.ContentType);
+                    Attachment mMailAttachment = new Attachment(new MemoryStream(private_AttachedFile.BinaryContent ?? new byte[0]), private_AttachedFile.FileName, private_AttachedFile.ContentType);
                     mMailMessage.Attachments.Add(mMailAttachment);
                 }
             }
@@ -173,15 +173,15 @@ namespace ralmeVio.Web.Core {
         }
 
         public static string EmailMainHtml() {
-            return EmailMainHtml(null, null, null);
+            return EmailMainHtml(RewriterUrlUtil.GetFullBasePath(), null, null);
         }
 
         public static string EmailMainHtml(string message) {
-            return EmailMainHtml(null, message, null);
+            return EmailMainHtml(RewriterUrlUtil.GetFullBasePath(), message, null);
         }
 
         public static string EmailMainHtml(string message, string repeaterContent) {
-           return EmailMainHtml(null, message, repeaterContent);
+           return EmailMainHtml(RewriterUrlUtil.GetFullBasePath(), message, repeaterContent);
         }
 
         public static string EmailMainHtml(string baseUrl, string message, string repeaterContent) {
@@ -203,6 +203,7 @@ namespace ralmeVio.Web.Core {
             }
 
             Byte[] emailMessageContent = client.DownloadData(emailTemplateUrl);
+            client.Dispose();
             string emailMessageContentStr = Encoding.UTF8.GetString(emailMessageContent);
 
             if (!string.IsNullOrEmpty(message)) {

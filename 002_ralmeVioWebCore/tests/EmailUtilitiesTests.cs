@@ -86,24 +86,27 @@ namespace ralmeVio.Web.Core.Tests
         }
 
         [Theory]
-        [InlineData(false, "/Default.aspx?SiteId=1&PageId=6")]
-        [InlineData(true, "/template.html")]
-        public void EmailMainHtmlFillsTheDownloadedTemplate(bool fullAddress, string asked)
+        [InlineData(0, "/Default.aspx?SiteId=1&PageId=6")]
+        [InlineData(1, "/template.html")]
+        [InlineData(2, "/Default.aspx?SiteId=1&PageId=6")]
+        public void EmailMainHtmlFillsTheDownloadedTemplate(int form, string asked)
         {
-            var code = fullAddress
-                ? (Func<string, string>)(b => EmailUtilities.EmailMainHtml(b + "/template.html", "Hello", "<li>1</li>", 1, true))
-                : (b => EmailUtilities.EmailMainHtml(b, "Hello", "<li>1</li>"));
+            var code = new Func<string, string>[]
+            {
+                b => EmailUtilities.EmailMainHtml(b, "Hello", "<li>1</li>"),
+                b => EmailUtilities.EmailMainHtml(b + "/template.html", "Hello", "<li>1</li>", 1, true),
+                b => EmailUtilities.EmailMainHtml("Hello", "<li>1</li>"),
+            }[form];
             string requested;
-            var html = WithTemplate(Online + "1", code, out requested);
+            var html = WithTemplate("/email/send?SiteId=1", code, out requested);
 
             Assert.Equal(asked, requested);
             Assert.Equal("<p>Café Hello</p><ul><br/><li>1</li></ul>", html);
         }
 
         [Fact]
-        public void EmailMainHtmlWithoutBaseUrlIsEmpty()
+        public void EmailMainHtmlWithAnEmptyBaseUrlIsEmpty()
         {
-            Assert.Equal("", EmailUtilities.EmailMainHtml());
             Assert.Equal("", EmailUtilities.EmailMainHtml("", "Hello", "<li>1</li>"));
         }
 
@@ -138,9 +141,10 @@ namespace ralmeVio.Web.Core.Tests
 
         /// <summary>
         /// Serves the template once from a listener on 127.0.0.1 while the code (given the
-        /// listener's base URL) runs; gives the code's result and the address it asked for.
+        /// listener's base URL) runs in a request for path on that listener's host and port;
+        /// gives the code's result and the address it asked for.
         /// </summary>
-        private string WithTemplate(string url, Func<string, string> code, out string asked)
+        private string WithTemplate(string path, Func<string, string> code, out string asked)
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -158,8 +162,8 @@ namespace ralmeVio.Web.Core.Tests
                     t.Result.Response.Close();
                     return t.Result.Request.RawUrl;
                 });
-                var result = host.Get(url, code, "http://127.0.0.1:" + port);
-                asked = served.Result;
+                var result = host.Get("http://127.0.0.1:" + port + path, code, "http://127.0.0.1:" + port);
+                asked = served.Wait(TimeSpan.FromSeconds(10)) ? served.Result : null;
                 return result;
             }
         }
