@@ -290,7 +290,7 @@ namespace ralmeVio.Web.Core
                 {
                     case "ddlBusinessType":
                     case "ddlTypeSale":
-                        IEnumerable<string> values = value.ToString().Split(',');
+                        IEnumerable<string> values = value == null ? new string[0] : value.ToString().Split(',');
                         foreach (var aValue in values)
                         {
                             ListItem li = listBox.Items.FindByValue(aValue);

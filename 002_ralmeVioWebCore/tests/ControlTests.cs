@@ -53,6 +53,8 @@ namespace ralmeVio.Web.Core.Tests
             var list = Fill(new ListBox { ID = "ddlTypeSale", SelectionMode = ListSelectionMode.Multiple });
             list.SetValue("1,3");
             Assert.Equal("1,3", list.GetValue<string>());
+            list.SetValue<string>(null);
+            Assert.Equal("1,3", list.GetValue<string>());
             Assert.Null(list.GetValue<int?>());
         }
 
