@@ -31,9 +31,12 @@ namespace ralmeVio.Web.Core {
                 // later.
                 if (binaryData == null && FileStream != null && FileStream.Length > 0) {
                     binaryData = new byte[FileStream.Length];
-                    // Reads from the stream's current position, and one Read call may return fewer
-                    // bytes than asked.
-                    FileStream.Read(binaryData, 0, Convert.ToInt32(FileStream.Length));
+                    // Reads the whole stream from its start; one Read call may return fewer bytes
+                    // than asked, so it reads until the array is full or the stream ends.
+                    FileStream.Position = 0;
+                    int read = 0, count;
+                    while (read < binaryData.Length && (count = FileStream.Read(binaryData, read, binaryData.Length - read)) > 0)
+                        read += count;
                 }
                 return binaryData;
             }

@@ -122,7 +122,7 @@ namespace ralmeVio.Web.Core
                 ralmeVio.DataCore.ObjectDumper.Debug(whatPage);
                 ex.Error();
                 if (tmpSite!=null)
-                    tmpPageId = CurrentSite.DefaultPageId.Value;
+                    tmpPageId = tmpSite.DefaultPageId.Value;
             }
 
             if (keepUrl)

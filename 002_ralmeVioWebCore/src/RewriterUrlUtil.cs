@@ -96,21 +96,18 @@ namespace ralmeVio.Web.Core
                 }
             }
 
-            public Dictionary<string, string> RewriteDictionary
+            public Dictionary<string, string> RewriteDictionary(int siteId)
             {
-                get
+                var retVal = new Dictionary<string, string>();
+                if (UseFunction)
+                    retVal = Data.Entities.Aux.RewriteDictionaryFromAux(auxType, siteId);
+
+                foreach (var kvp in CustomRulesRewrite(auxType))
                 {
-                    var retVal = new Dictionary<string, string>();
-                    if (UseFunction)
-                        retVal = Data.Entities.Aux.RewriteDictionaryFromAux(auxType, RewriteUrlHelper.SiteID);
-
-                    foreach (var kvp in CustomRulesRewrite(auxType))
-                    {
-                        if (!retVal.ContainsKey(kvp.Key)) retVal.Add(kvp.Key, kvp.Value);
-                    }
-
-                    return retVal;
+                    if (!retVal.ContainsKey(kvp.Key)) retVal.Add(kvp.Key, kvp.Value);
                 }
+
+                return retVal;
             }
 
             public Dictionary<string, string> DecodeDictionary(int siteId)
@@ -255,11 +252,10 @@ namespace ralmeVio.Web.Core
                 }
             }
 
-            // The application path is used as a regex pattern and removed wherever it appears in
-            // the path, not only at the start, and without regard to case.
+            // The application path is removed from the start of the path, without regard to case.
             if (!string.IsNullOrEmpty(GetApplicationPath()))
             {
-                url = Regex.Replace(url, GetApplicationPath(), "", RegexOptions.IgnoreCase);
+                url = Regex.Replace(url, "^" + Regex.Escape(GetApplicationPath()), "", RegexOptions.IgnoreCase);
             }
 
             if (SaveLoadingTime)
@@ -475,7 +471,7 @@ namespace ralmeVio.Web.Core
                                         {
                                             retVal = retVal + "&PageId=0";
                                             boolPageId = true;
-                                            url = url.Replace(lookingFor, "");
+                                            url = url.Substring(lookingFor.Length);
                                             continue;
                                         }
                                         // The cut is made at whichever of '/' or '.' comes last.
@@ -503,10 +499,10 @@ namespace ralmeVio.Web.Core
 
                                         boolPageId = true;
 
-                                        // The matched alias text is removed from the path, so that
-                                        // only the remaining segments are read as filters. Replace
-                                        // removes every occurrence of it, not only the prefix.
-                                        url = url.Replace(lookingFor, "");
+                                        // The matched alias text, a prefix of the path, is removed
+                                        // from it, so that only the remaining segments are read as
+                                        // filters.
+                                        url = url.Substring(lookingFor.Length);
                                     }
                                 }
                             }
@@ -525,10 +521,8 @@ namespace ralmeVio.Web.Core
                             {
                                 try
                                 {
-                                    // If no "DefaultState" setting exists, FirstOrDefault returns
-                                    // null and the exception is logged below. The segment is then
-                                    // skipped, and so is its key_value and rule handling.
-                                    if (tag == Setting.SiteSettings(current.Id).FirstOrDefault(s => s.Key == "DefaultState").Value)
+                                    // Without a "DefaultState" setting no segment is the state.
+                                    if (tag == Setting.SiteSettings(siteId).FirstOrDefault(s => s.Key == "DefaultState")?.Value)
                                     {
                                         retVal += "&AuxState=" + tag;
                                     }
@@ -732,15 +726,14 @@ namespace ralmeVio.Web.Core
             if (match != Match.Empty && match.Groups.Count > 2)
             {
                 retInd = match.Groups[1].Value;
+                // SiteId pairs are taken first, so a PageId before the SiteId still finds its page.
                 foreach (string item in match.Groups[2].Value.Replace("&amp;", "&").
-                    Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+                    Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries).OrderBy(pair => !pair.ToUpper().StartsWith("SITEID=")))
                 {
                     var var = item.Split(new[] { '=' });
                     var name = var.Length > 0 ? var[0] : "";
                     var value = var.Length > 1 ? var[1] : "";
-                    // SiteId must come before PageId in the query string. A PageId seen earlier is
-                    // not turned into a page alias. int.Parse throws on a SiteId that is not an
-                    // integer.
+                    // int.Parse throws on a SiteId that is not an integer.
                     if (name.ToUpper() == "SITEID")
                     {
                         SiteId = int.Parse(value);
@@ -849,7 +842,7 @@ namespace ralmeVio.Web.Core
             {
                 if (!string.IsNullOrEmpty(queryStringNoSEO))
                 {
-                    var queryString = QueryString.GetQueryStringOrAddNewBySiteIdAndValue(RewriteUrlHelper.SiteID, queryStringNoSEO);
+                    var queryString = QueryString.GetQueryStringOrAddNewBySiteIdAndValue(SiteId, queryStringNoSEO);
                     retInd = retInd + string.Format("/QS-{0}", queryString.Id);
                 }
                 retVal = retInd;
@@ -993,9 +986,9 @@ namespace ralmeVio.Web.Core
                     {
                         // Dictionary keys are lower-case, so lookups use the lower-cased value. A
                         // later matching rule of the same key may overwrite the result.
-                        if (ruleItem.RuleValue.RewriteDictionary.ContainsKey(qsValue.ToLower()))
+                        if (ruleItem.RuleValue.RewriteDictionary(siteId).ContainsKey(qsValue.ToLower()))
                         {
-                            retInd = ruleItem.RuleValue.RewriteDictionary[qsValue.ToLower()];
+                            retInd = ruleItem.RuleValue.RewriteDictionary(siteId)[qsValue.ToLower()];
                         }
 
                         //If using key, return key
