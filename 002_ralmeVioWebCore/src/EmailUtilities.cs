@@ -136,13 +136,13 @@ namespace ralmeVio.Web.Core {
                 AddEmailAddress(mMailMessage.To, new MailAddress(ConfigurationManager.AppSettings["GlobalEmailBcc"]), mMailMessage);
 
                 if (!string.IsNullOrEmpty(To)) {
-                    Body += ((!string.IsNullOrEmpty(To)) ? "<br/>Mailto: " + To + ";" : string.Empty);
+                    Body += "<br/>Mailto: " + To + ";";
                 }
                 if (!string.IsNullOrEmpty(Cc)) {
-                    Body += ((!string.IsNullOrEmpty(Cc)) ? "<br/>MailCC: " + Cc + ";" : string.Empty);
+                    Body += "<br/>MailCC: " + Cc + ";";
                 }
                 if (!string.IsNullOrEmpty(Bcc)) {
-                    Body += ((!string.IsNullOrEmpty(Bcc)) ? "<br/>MailBCC: " + Bcc + ";" : string.Empty);
+                    Body += "<br/>MailBCC: " + Bcc + ";";
                 }
             }
 
@@ -150,8 +150,8 @@ namespace ralmeVio.Web.Core {
             mMailMessage.Body = Body;
 
             if (AttachedFiles != null) {
-                foreach (AttachedFile private_AttachedFile in AttachedFiles) {
-                    Attachment mMailAttachment = new Attachment(new MemoryStream(private_AttachedFile.BinaryContent ?? new byte[0]), private_AttachedFile.FileName, private_AttachedFile.ContentType);
+                foreach (AttachedFile attachedFile in AttachedFiles) {
+                    Attachment mMailAttachment = new Attachment(new MemoryStream(attachedFile.BinaryContent ?? new byte[0]), attachedFile.FileName, attachedFile.ContentType);
                     mMailMessage.Attachments.Add(mMailAttachment);
                 }
             }
@@ -168,7 +168,6 @@ namespace ralmeVio.Web.Core {
                 throw ex;
             } finally {
                 mMailMessage.Dispose();
-                mMailMessage = null;
             }
         }
 
@@ -225,8 +224,8 @@ namespace ralmeVio.Web.Core {
             if (string.IsNullOrEmpty(emailAddress)) {
                 return false;
             }
-            Regex lazerregex = new Regex(@"^(([^<>()[\]\\.,;:\s@\""]+(\.[^<>()[\]\\.,;:\s@\""]+)*)|(\"".+\""))@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\])|(([a-zA-Z\-0-9]+\.)+[a-zA-Z]{2,}))$");
-            return lazerregex.IsMatch(emailAddress);
+            Regex emailRegex = new Regex(@"^(([^<>()[\]\\.,;:\s@\""]+(\.[^<>()[\]\\.,;:\s@\""]+)*)|(\"".+\""))@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\])|(([a-zA-Z\-0-9]+\.)+[a-zA-Z]{2,}))$");
+            return emailRegex.IsMatch(emailAddress);
         }
     }
 }
