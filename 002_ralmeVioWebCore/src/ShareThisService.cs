@@ -8,6 +8,6 @@ namespace ralmeVio.Web.Core {
 
         public string Image { get { return name + "_32.png"; } }
 
-        public string ShareUrl { get { return "http://wd.sharethis.com/api/sharer.php?destination=" + name + "&url="; ; } }
+        public string ShareUrl { get { return "http://wd.sharethis.com/api/sharer.php?destination=" + name + "&url="; } }
     }
 }

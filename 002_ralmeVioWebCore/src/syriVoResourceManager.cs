@@ -38,8 +38,8 @@ namespace ralmeVio.Web.Core {
         }
 
         public static String GetPropertyTypeString(object resourceKey) {
-            if ((resourceKey == null))
-                return ("");
+            if (resourceKey == null)
+                return "";
             return GetPropertyTypeString(resourceKey.ToString());
         }
 
@@ -128,7 +128,7 @@ namespace ralmeVio.Web.Core {
             String result = "";
             foreach (string x in resourceKey.Split(',')) {
                 String temp = GetString("BusinessType", x);
-                result += String.IsNullOrEmpty(result) ? "" + temp : ", " + temp;
+                result += String.IsNullOrEmpty(result) ? temp : ", " + temp;
             }
             if (String.IsNullOrEmpty(result))
                 result = resourceKey;
@@ -165,7 +165,7 @@ namespace ralmeVio.Web.Core {
             String result = "";
             foreach (string x in resourceKey.Split(',')) {
                 String temp = GetString("TypeSale", x);
-                result += String.IsNullOrEmpty(result) ? "" + temp : ", " + temp;
+                result += String.IsNullOrEmpty(result) ? temp : ", " + temp;
             }
             if (String.IsNullOrEmpty(result))
                 result = resourceKey;
