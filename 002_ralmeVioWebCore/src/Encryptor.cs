@@ -18,8 +18,8 @@ namespace ralmeVio.Web.Core {
             // Decode the Base64 string.
             byte[] cipherData = Convert.FromBase64String(cipherText);
             // Get the key for decryption.
-            Rfc2898DeriveBytes key1 = new Rfc2898DeriveBytes(pwd, salt);
-            byte[] clearData = Decrypt(cipherData, key1.GetBytes(32), key1.GetBytes(16));
+            Rfc2898DeriveBytes derivedBytes = new Rfc2898DeriveBytes(pwd, salt);
+            byte[] clearData = Decrypt(cipherData, derivedBytes.GetBytes(32), derivedBytes.GetBytes(16));
             return Encoding.Unicode.GetString(clearData);
         }
 
@@ -27,8 +27,8 @@ namespace ralmeVio.Web.Core {
         public static string Encrypt(string clearText) {
             byte[] clearData = System.Text.Encoding.Unicode.GetBytes(clearText);
 
-            Rfc2898DeriveBytes key1 = new Rfc2898DeriveBytes(pwd, salt);
-            return Convert.ToBase64String(Encrypt(clearData, key1.GetBytes(32), key1.GetBytes(16)));
+            Rfc2898DeriveBytes derivedBytes = new Rfc2898DeriveBytes(pwd, salt);
+            return Convert.ToBase64String(Encrypt(clearData, derivedBytes.GetBytes(32), derivedBytes.GetBytes(16)));
         }
 
         // Decrypt a byte array into a byte array using a key and an IV.
