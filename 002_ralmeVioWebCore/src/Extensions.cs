@@ -71,14 +71,10 @@ namespace ralmeVio.Web.Core
                 // other T, null is passed to Convert<T>.
                 if (typeof(T) == typeof(string))
                 {
-                    if (selectedValues == null || selectedValues.ToString() == string.Empty)
-                    {
-                        selectedValues = string.Join(",", (from System.Web.UI.WebControls.ListItem item in listBox.Items
-                                                           where item.Selected == true
-                                                           select item.Value)
-                                                           .ToArray()).Substring(0);
-
-                    }
+                    selectedValues = string.Join(",", (from ListItem item in listBox.Items
+                                                       where item.Selected
+                                                       select item.Value)
+                                                       .ToArray());
                 }
                 return selectedValues.Convert<T>();
             }
@@ -103,9 +99,9 @@ namespace ralmeVio.Web.Core
             if (ck != null)
                 return ck.Value.Convert<T>();
 
-            var frala = ctrl as ralmeVio.Components.CKEditorControl;
-            if (frala != null)
-                return frala.Text.Convert<T>();
+            var ckEditorControl = ctrl as ralmeVio.Components.CKEditorControl;
+            if (ckEditorControl != null)
+                return ckEditorControl.Text.Convert<T>();
 
             return default(T);
 
@@ -283,10 +279,9 @@ namespace ralmeVio.Web.Core
             var listBox = ctrl as ListBox;
             if (listBox != null)
             {
-                var ctlName = listBox.ID;
                 // Only these two list boxes accept a comma-separated value list. Any other ListBox
                 // is left unchanged.
-                switch (ctlName)
+                switch (listBox.ID)
                 {
                     case "ddlBusinessType":
                     case "ddlTypeSale":
@@ -322,10 +317,10 @@ namespace ralmeVio.Web.Core
                 ck.Value = string.Format("{0}", value);
                 return;
             }
-            var frala = ctrl as ralmeVio.Components.CKEditorControl;
-            if (frala != null)
+            var ckEditorControl = ctrl as ralmeVio.Components.CKEditorControl;
+            if (ckEditorControl != null)
             {
-                frala.Text = string.Format("{0}", value);
+                ckEditorControl.Text = string.Format("{0}", value);
                 return;
             }
 
