@@ -20,13 +20,13 @@ namespace ralmeVio.Web.Core
         {
             get
             {
-                bool RewriteUrl = true;
+                bool rewriteUrl = true;
                 // Rewriting stays on unless the setting is exactly "0". A missing key or any other
                 // value keeps it on.
                 string key = Setting.SiteSettings(CurrentSite.Id).Key("RewriteUrl");
                 if (!string.IsNullOrEmpty(key) && "0".Equals(key))
-                    RewriteUrl = false;
-                return RewriteUrl;
+                    rewriteUrl = false;
+                return rewriteUrl;
             }
         }
 
@@ -231,7 +231,7 @@ namespace ralmeVio.Web.Core
             try
             {
                 // When CurrentSite is null the exception is logged and false is returned.
-                result = (CurrentSite.SitePages.Where(p => p.PageType.Equals(whatPage))).Any();
+                result = CurrentSite.SitePages.Where(p => p.PageType.Equals(whatPage)).Any();
             }
             catch (Exception ex)
             {
@@ -375,7 +375,7 @@ namespace ralmeVio.Web.Core
         {
             // Any status other than Closed or UnderContract, including Active, gets the normal
             // details page.
-            string result = DetailsPage();
+            string result;
 
             switch (status)
             {
@@ -1031,9 +1031,9 @@ namespace ralmeVio.Web.Core
             {
                 try
                 {
-                    Setting pwSetting =
+                    Setting setting =
                         Setting.SelSettingBySiteIdSettingsKey(SiteID, "UseShareThis");
-                    if (pwSetting != null && "On".Equals(pwSetting.Value))
+                    if (setting != null && "On".Equals(setting.Value))
                     {
                         return true;
                     }
@@ -1052,13 +1052,11 @@ namespace ralmeVio.Web.Core
             {
                 try
                 {
-                    Setting pwSetting =
+                    Setting setting =
                         Setting.SelSettingBySiteIdSettingsKey(SiteID, "ShareThisElements");
                     // A missing setting or a malformed value is caught and gives an empty
                     // ShareThis with no elements.
-                    ShareThis settings =
-                        new ShareThis(pwSetting.Value);
-                    return settings;
+                    return new ShareThis(setting.Value);
                 }
                 catch
                 {
@@ -1074,10 +1072,10 @@ namespace ralmeVio.Web.Core
             {
                 try
                 {
-                    Setting pwSetting =
+                    Setting setting =
                         Setting.SelSettingBySiteIdSettingsKey(SiteID, "UseCrowdPricePlugin");
                     // Only the exact, case-sensitive value "On" turns the feature on.
-                    if (pwSetting != null && "On".Equals(pwSetting.Value))
+                    if (setting != null && "On".Equals(setting.Value))
                     {
                         return true;
                     }
