@@ -318,7 +318,6 @@ namespace ralmeVio.Web.Core
             var sitesAlias = SiteAlias.SitesAliasCollection();
 
             // Get Current Site
-            var pagesAlias = new Hashtable();
             var queries = new Hashtable();
             var siteId = 0;
             var siteAliasId = 0;
@@ -559,7 +558,7 @@ namespace ralmeVio.Web.Core
                                                 // so its PageId pairs are dropped.
                                                 if (boolPageId && rule.IndexOf("PageId") != -1)
                                                 {
-                                                    rule = string.Join("&", rule.Split(new char[] { '&' }, StringSplitOptions.RemoveEmptyEntries).Where(d => !d.StartsWith("PageId")).Select(d => d));
+                                                    rule = string.Join("&", rule.Split(new char[] { '&' }, StringSplitOptions.RemoveEmptyEntries).Where(d => !d.StartsWith("PageId")));
                                                 }
                                                 rewriteRules.Remove(matchedRule);
                                                 if (rule.StartsWith("Page="))
@@ -571,9 +570,9 @@ namespace ralmeVio.Web.Core
                                                 // value. Ids that don't parse become 0.
                                                 if (rule.IndexOf("QueryString") != -1)
                                                 {
-                                                    var idQueryStringStrPos = rule.Replace("QueryString=QS-", "");
+                                                    var idQueryStringText = rule.Replace("QueryString=QS-", "");
                                                     int idQueryString;
-                                                    int.TryParse(idQueryStringStrPos, out idQueryString);
+                                                    int.TryParse(idQueryStringText, out idQueryString);
                                                     var queryString = QueryString.GetQueryStringBySiteIdAndId(siteId, idQueryString);
                                                     if (queryString != null)
                                                     {
@@ -690,8 +689,7 @@ namespace ralmeVio.Web.Core
         /// </summary>
         public static string EmailPageToSeoUrl(string path)
         {
-            var test = ToSeoUrl(path);
-            return GetBasePath() + test;
+            return GetBasePath() + ToSeoUrl(path);
         }
 
         /// <summary>
@@ -730,9 +728,9 @@ namespace ralmeVio.Web.Core
                 foreach (string item in match.Groups[2].Value.Replace("&amp;", "&").
                     Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries).OrderBy(pair => !pair.ToUpper().StartsWith("SITEID=")))
                 {
-                    var var = item.Split(new[] { '=' });
-                    var name = var.Length > 0 ? var[0] : "";
-                    var value = var.Length > 1 ? var[1] : "";
+                    var parts = item.Split(new[] { '=' });
+                    var name = parts.Length > 0 ? parts[0] : "";
+                    var value = parts.Length > 1 ? parts[1] : "";
                     // int.Parse throws on a SiteId that is not an integer.
                     if (name.ToUpper() == "SITEID")
                     {
@@ -745,19 +743,19 @@ namespace ralmeVio.Web.Core
                         int pageId;
                         if (int.TryParse(value, out pageId))
                         {
-                            string retInd1 = string.Empty;
+                            string basePath = string.Empty;
 
                             if (useApplicationPath)
                             {
-                                retInd1 = GetApplicationPath();
+                                basePath = GetApplicationPath();
                             }
                             else
                             {
-                                retInd1 = Site.GetSiteById(SiteId).HomeUrl.TrimEnd(new char[] { '/' });
+                                basePath = Site.GetSiteById(SiteId).HomeUrl.TrimEnd(new char[] { '/' });
                             }
 
                             var tipoPage = Page.DictionaryPagesTypes(SiteId);
-                            var sessionRouting = pagesAlias.Where(kvp => kvp.Value.Equals(pageId));
+                            var matchingAliases = pagesAlias.Where(kvp => kvp.Value.Equals(pageId));
 
                             // When both agent settings are "true", the profile page has no alias
                             // segment and the agent's static folder follows the application path
@@ -768,7 +766,7 @@ namespace ralmeVio.Web.Core
                                 Setting agentsIgnorePage = Setting.SiteSettings(SiteId).FirstOrDefault(s => s.Key.Equals("RewriteAgentsIgnorePage") && s.Value.Equals("true"));
                                 if (agentsAlias != null && agentsIgnorePage != null)
                                 {
-                                    retInd = retInd1.EndsWith("/") ? retInd1 : retInd1 + "/";
+                                    retInd = basePath.EndsWith("/") ? basePath : basePath + "/";
                                     isPage = true;
                                     continue;
                                 }
@@ -776,7 +774,7 @@ namespace ralmeVio.Web.Core
 
                             // If no alias exists for the PageId, the result ends with "/" and
                             // isPage is still set, because retInd is not empty.
-                            retInd = retInd1 + "/" + sessionRouting.Select(kvp => kvp.Key).FirstOrDefault();
+                            retInd = basePath + "/" + matchingAliases.Select(kvp => kvp.Key).FirstOrDefault();
 
                             if (!string.IsNullOrEmpty(retInd))
                             {
@@ -789,7 +787,7 @@ namespace ralmeVio.Web.Core
                         retInd = retInd + "/Page-" + value;
                         pageIdSel = true;
                     }
-                    else if (var.Length > 1 && value.Length > 0)
+                    else if (parts.Length > 1 && value.Length > 0)
                     {
                         if (MatchRules(name, value, SiteId))
                         {
@@ -1126,7 +1124,7 @@ namespace ralmeVio.Web.Core
                 // Static rules combine the file rules, which have site 0, with one rule per agent
                 // alias on sites where RewriteAgents is on, and one per development alias. These
                 // are shared between sites in one cache entry.
-                retVal = new ralmeVio.DataCore.CacheUtil(ralmeVio.DataCore.CacheUtil<DataContext>.AsToken("RewriteRules:Site:All")).GetFromCache(string.Format("StaticRules"), () =>
+                retVal = new ralmeVio.DataCore.CacheUtil(ralmeVio.DataCore.CacheUtil<DataContext>.AsToken("RewriteRules:Site:All")).GetFromCache("StaticRules", () =>
                 {
                     retVal = new List<StaticRule>();
 
@@ -1162,9 +1160,9 @@ namespace ralmeVio.Web.Core
                     foreach (int siteId in sitesWithDevelopments)
                     {
                         var pageByType = pagesByTypeDev.FirstOrDefault(p => p.SiteId == siteId);
-                        foreach (var member in sitesDev.Where(ar => ar.SiteId == siteId))
+                        foreach (var development in sitesDev.Where(ar => ar.SiteId == siteId))
                         {
-                            retVal.Add(new StaticRule(SanitizeDevelopmentsRewrite(member.Alias), string.Format("DevelopmentSiteId={0}", member.Id.ToString()), siteId) { Page = pageByType != null ? string.Format("PageId={0}", pageByType.Id) : "" });
+                            retVal.Add(new StaticRule(SanitizeDevelopmentsRewrite(development.Alias), string.Format("DevelopmentSiteId={0}", development.Id.ToString()), siteId) { Page = pageByType != null ? string.Format("PageId={0}", pageByType.Id) : "" });
                         }
                     }
 
@@ -1282,9 +1280,8 @@ namespace ralmeVio.Web.Core
             else
                 Protocol = "https://";
 
-            string sp = Protocol + HttpContext.Current.Request.ServerVariables["SERVER_NAME"]
+            return Protocol + HttpContext.Current.Request.ServerVariables["SERVER_NAME"]
                  + Port + GetApplicationPath();
-            return sp;
         }
         public static string GetBasePath()
         {
@@ -1300,9 +1297,8 @@ namespace ralmeVio.Web.Core
             else
                 Protocol = "https://";
 
-            string sp = Protocol + HttpContext.Current.Request.ServerVariables["SERVER_NAME"]
+            return Protocol + HttpContext.Current.Request.ServerVariables["SERVER_NAME"]
                  + Port;
-            return sp;
         }
 
         /// <summary>
