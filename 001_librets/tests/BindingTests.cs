@@ -3,8 +3,9 @@ using System.Linq;
 using librets;
 using Xunit;
 
-// L1, L2, L4, L5, L6, L7, L9 through the binding's classes over the native stand-in in
-// stubs/librets, then the rules they rest on.
+// Capability URLs, DMQL, lookup and GetObject queries, login/logout responses, metadata elements
+// and search result sets through the binding's classes over the native stand-in in stubs/librets,
+// then the rules they rest on.
 public class BindingTests {
   [Fact]
   public void CapabilityUrlsAreResolvedAgainstTheLoginUrl() {

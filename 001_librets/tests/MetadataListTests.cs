@@ -3,7 +3,7 @@ using System.Text;
 using librets;
 using Xunit;
 
-// L8: the Metadata*List collections. The five lists share one native template and one C# shape,
+// The Metadata*List collections. The five lists share one native template and one C# shape,
 // so the rules are tested through MetadataTableList.
 public class MetadataListTests
 {

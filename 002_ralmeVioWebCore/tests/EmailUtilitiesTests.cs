@@ -12,7 +12,7 @@ using Xunit;
 namespace ralmeVio.Web.Core.Tests
 {
     /// <summary>
-    /// E-mail (W10). Requests under /email/ send online and under /email/offline/ offline
+    /// E-mail. Requests under /email/ send online and under /email/offline/ offline
     /// (site/email/web.config); the mail goes to the SMTP sink below.
     /// </summary>
     [Collection("web")]

@@ -4,7 +4,7 @@ using Xunit;
 namespace ralmeVio.Web.Core.Tests
 {
     /// <summary>
-    /// SEO URL rewriting both ways (W1 to W3) on the tests' rules and data files. Site 1 writes
+    /// SEO URL rewriting both ways and static files on the tests' rules and data files. Site 1 writes
     /// ".html" and has the default state NY; site 3 leaves out the agents' page and stores the
     /// query strings left over (SEORewriteQS).
     /// </summary>
