@@ -10,10 +10,10 @@ public partial class MetadataClass : MetadataElement {
   private HandleRef swigCPtr;
 
   /// <summary>
-  /// Static and marked new, so which getCPtr runs depends on the declared type at the call site,
-  /// not the runtime type.
+  /// Static, so which getCPtr runs depends on the declared type at the call site, not the runtime
+  /// type.
   /// </summary>
-  internal static new HandleRef getCPtr(MetadataClass obj) {
+  internal static HandleRef getCPtr(MetadataClass obj) {
     return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 

@@ -10,9 +10,9 @@ public partial class MetadataLookup : MetadataElement {
   private HandleRef swigCPtr;
 
   /// <summary>
-  /// Static and marked new, so the declared type at the call site picks which getCPtr runs.
+  /// Static, so the declared type at the call site picks which getCPtr runs.
   /// </summary>
-  internal static new HandleRef getCPtr(MetadataLookup obj) {
+  internal static HandleRef getCPtr(MetadataLookup obj) {
     return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 

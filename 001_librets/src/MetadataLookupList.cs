@@ -12,7 +12,6 @@ namespace librets {
 using System;
 using System.Runtime.InteropServices;
 using System.Collections;
-using System.Collections.Generic;
 
 public partial class MetadataLookupList : IDisposable, IEnumerable
     {
@@ -48,7 +47,7 @@ public partial class MetadataLookupList : IDisposable, IEnumerable
   /// typed foreach casts each element, so an element that is not a MetadataLookup throws
   /// InvalidCastException partway through.
   /// </summary>
-  public MetadataLookupList(System.Collections.ICollection c) : this() {
+  public MetadataLookupList(ICollection c) : this() {
     if (c == null) throw new ArgumentNullException("c");
     foreach (MetadataLookup elem in c) Add(elem);
   }
@@ -154,7 +153,7 @@ public partial class MetadataLookupList : IDisposable, IEnumerable
    /// </summary>
    IEnumerator IEnumerable.GetEnumerator()
   {
-    return (IEnumerator)new MetadataLookupListEnumerator(this);
+    return new MetadataLookupListEnumerator(this);
   }
 
   public MetadataLookupListEnumerator GetEnumerator()

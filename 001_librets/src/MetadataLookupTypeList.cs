@@ -12,7 +12,6 @@ namespace librets {
 using System;
 using System.Runtime.InteropServices;
 using System.Collections;
-using System.Collections.Generic;
 
 public partial class MetadataLookupTypeList : IDisposable, IEnumerable
     {
@@ -46,7 +45,7 @@ public partial class MetadataLookupTypeList : IDisposable, IEnumerable
   /// each element to MetadataLookupType, so any other element type throws InvalidCastException
   /// after earlier items were added.
   /// </summary>
-  public MetadataLookupTypeList(System.Collections.ICollection c) : this() {
+  public MetadataLookupTypeList(ICollection c) : this() {
     if (c == null) throw new ArgumentNullException("c");
     foreach (MetadataLookupType elem in c) Add(elem);
   }
@@ -153,7 +152,7 @@ public partial class MetadataLookupTypeList : IDisposable, IEnumerable
    /// </summary>
    IEnumerator IEnumerable.GetEnumerator()
   {
-    return (IEnumerator)new MetadataLookupTypeListEnumerator(this);
+    return new MetadataLookupTypeListEnumerator(this);
   }
 
   public MetadataLookupTypeListEnumerator GetEnumerator()

@@ -91,7 +91,7 @@ namespace librets
             set {
                 if (value < size())
                     throw new ArgumentOutOfRangeException("Capacity");
-                this.reserve((uint)(value));
+                this.reserve((uint)value);
             }
         }
 
