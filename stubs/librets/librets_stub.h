@@ -53,7 +53,7 @@ struct Holder {
 // Raises ARGUMENT_NULL_EXCEPTION and returns true when pointer is null.
 bool IsNull(const void *pointer, const char *what);
 
-struct StringVector : Object {
+struct StringVectorPtr : Object {
     std::vector<std::string> items;
 };
 

@@ -27,9 +27,9 @@ void SetClass(DmqlQuery *q, const char *v) { if (q) Assign(q->aClass, v, "aClass
 Strings *GetFieldsPtr(DmqlQuery *q) { return q ? &q->fields : nullptr; }
 
 // A StringVectorPtr: a copy of the fields, released by delete_StringVectorPtr.
-stub::StringVector *GetFields(DmqlQuery *q) {
+stub::StringVectorPtr *GetFields(DmqlQuery *q) {
     if (!q) return nullptr;
-    stub::StringVector *copy = new stub::StringVector();
+    stub::StringVectorPtr *copy = new stub::StringVectorPtr();
     copy->items = q->fields;
     return copy;
 }
@@ -92,7 +92,7 @@ BOTH1(DmqlQuery, Ptr, void, SetResource, const char *)
 BOTH0(DmqlQuery, Ptr, char *, GetClass)
 BOTH1(DmqlQuery, Ptr, void, SetClass, const char *)
 BOTH0(DmqlQuery, Ptr, Strings *, GetFieldsPtr)
-BOTH0(DmqlQuery, Ptr, stub::StringVector *, GetFields)
+BOTH0(DmqlQuery, Ptr, stub::StringVectorPtr *, GetFields)
 BOTH1(DmqlQuery, Ptr, void, AddField, const char *)
 BOTH0(DmqlQuery, Ptr, DmqlCriterion *, GetCriterionPtr)
 BOTH0(DmqlQuery, Ptr, stub::Holder *, GetCriterion)
@@ -142,4 +142,4 @@ LIBRETS_API char *StringVector_getitem(Strings *v, int index) {
     return Dup((*v)[index]);
 }
 LIBRETS_API void delete_StringVector(Strings *v) { delete v; }
-LIBRETS_API void delete_StringVectorPtr(stub::StringVector *v) { stub::Release(v); }
+LIBRETS_API void delete_StringVectorPtr(stub::StringVectorPtr *v) { stub::Release(v); }
