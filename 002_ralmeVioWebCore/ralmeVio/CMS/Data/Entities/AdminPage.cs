@@ -1,5 +1,4 @@
 using System.Collections;
-using System.Xml.Linq;
 
 namespace ralmeVio.CMS.Data.Entities
 {

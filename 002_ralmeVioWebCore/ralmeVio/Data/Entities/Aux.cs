@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Xml.Linq;
 using ralmeVio.CMS;
 
 namespace ralmeVio.Data.Entities
@@ -36,10 +35,10 @@ namespace ralmeVio.Data.Entities
         public static Dictionary<string, string> RewriteDictionaryFromAux(int auxType, int siteId)
         {
             var result = new Dictionary<string, string>();
-            foreach (var value in Values(siteId, auxType))
+            foreach (var pair in Values(siteId, auxType))
             {
-                if (!result.ContainsKey(value.Key.ToLower()))
-                    result.Add(value.Key.ToLower(), value.Value);
+                if (!result.ContainsKey(pair.Key.ToLower()))
+                    result.Add(pair.Key.ToLower(), pair.Value);
             }
             return result;
         }
@@ -50,10 +49,10 @@ namespace ralmeVio.Data.Entities
         public static Dictionary<string, string> DecodeDictionaryFromAux(int auxType, int siteId)
         {
             var result = new Dictionary<string, string>();
-            foreach (var value in Values(siteId, auxType))
+            foreach (var pair in Values(siteId, auxType))
             {
-                if (!result.ContainsKey(value.Value.ToLower()))
-                    result.Add(value.Value.ToLower(), value.Key);
+                if (!result.ContainsKey(pair.Value.ToLower()))
+                    result.Add(pair.Value.ToLower(), pair.Key);
             }
             return result;
         }
