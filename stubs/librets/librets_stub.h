@@ -1,4 +1,4 @@
-// Stand-in for the native RETS client library that the C# binding (001_librets) calls through
+// Stand-in for the native RETS client library that the C# binding (librets) calls through
 // libretsPINVOKE. The real library is outside code that no registry serves; this replacement
 // holds every entry point the binding declares and does the work locally. It talks to no server.
 //

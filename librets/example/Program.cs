@@ -1,6 +1,6 @@
 // The librets example: resolves capability URLs, compiles two SQL statements to DMQL (the first
 // through a SqlMetadata subclass that marks Status as a lookup column, the second through the
-// base, which marks none) and builds a GetObject request. Run: dotnet run --project 001_librets/example
+// base, which marks none) and builds a GetObject request. Run: dotnet run --project librets/example
 using System;
 using librets;
 
